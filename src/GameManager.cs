@@ -78,8 +78,7 @@ public class GameManager : MonoBehaviour {
             Quaternion spawnRotation = new Quaternion();
 
             // Random.Range with int bounds excludes the upper bound, picking index 0 to 2.
-            GameObject rabbitCopy = Instantiate(rabbits[UnityEngine.Random.Range(0, rabbits.Length)], spawnPosition, spawnRotation);
-            Rigidbody body = rabbitCopy.GetComponent<Rigidbody>();
+            Instantiate(rabbits[UnityEngine.Random.Range(0, rabbits.Length)], spawnPosition, spawnRotation);
 
             yield return new WaitForSeconds(spawnWait);
         }
