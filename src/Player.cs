@@ -17,12 +17,9 @@ public class Player : MonoBehaviour {
     void Update() {
         // PingPong sweeps x from posX to posX + length and back, e.g. speed 2 and length 4 give
         // one sweep every 2 seconds.
-        Vector3 left = new Vector3(posX + Mathf.PingPong(speed * Time.time, length), -4, 0);
-        transform.position = left;
+        transform.position = new Vector3(posX + Mathf.PingPong(speed * Time.time, length), -4, 0);
 
-        bool keyDown = Input.GetKeyDown(KeyCode.Space);
-
-        if (keyDown || Input.touchCount > 0) {
+        if (Input.GetKeyDown(KeyCode.Space) || Input.touchCount > 0) {
             // With fireRate 5, shots are at least 0.2 seconds apart.
             if (Time.time >= (1 / fireRate) + fireTimer) {
                 fireTimer = Time.time;
